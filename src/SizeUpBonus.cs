@@ -31,8 +31,7 @@ public class SizeUpBonus : MonoBehaviour, IBonus
     public void ApplyBonus(Transform target)
     {
         myTarget = target;
-        // Hard-coded to 1.2, so maxSize has no effect here.
-        bonusSize = startSize * 1.2f;
+        bonusSize = startSize * maxSize;
         myCollider.enabled = false;
         DeactivateChildren();
         wantedSize = bonusSize;

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface IBonus
+{
+    void ApplyBonus(Transform target);
+    void RemoveBonus();
+}
