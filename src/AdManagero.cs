@@ -164,11 +164,12 @@ public class AdManagero : MonoBehaviour
             if (!CallAndroidStaticFunc<bool>("isRewardedVideoAdReady"))
             {
                 GameTools.ShowTip("正在加载广告，请稍后在试!");
+                return;
             }
             AdHandler.CallStatic("showRewardedAd");
 
         }
-        else
+        else if (Application.platform == RuntimePlatform.Android)
         {
             GameTools.AndroidToastAdTipsAd();
         }

@@ -54,12 +54,12 @@ public class AdJobs : SceneTest
     }
 
     [Fact]
-    public void RewardAdWithNoVideoReadySaysSoAndStillAsks()
+    public void RewardAdWithNoVideoReadySaysSoAndWaits()
     {
         SDKWrapper.videoReady = false;
         Add<AdManagero>().RewardAd(null);
         Assert.Equal("正在加载广告，请稍后在试!", Toast.shown);
-        Assert.Equal(new[] { "SDKWrapper.showRewardedAd" }, SDKWrapper.shown);
+        Assert.Empty(SDKWrapper.shown);
     }
 
     [Fact]
