@@ -51,8 +51,6 @@ public class AdManagero : MonoBehaviour
     {
         aDclass = JsonMapper.ToObject<ADclass>(msg);
         string function = aDclass.function;
-        string message = aDclass.message;
-        string position = aDclass.position;
         switch (function)
         {
             case "onAdFailed":
@@ -243,8 +241,7 @@ public class AdManagero : MonoBehaviour
                 Singleton<GameManager>.Instance.Revive();
                 break;
             case 2:
-                int AllMoney = 0;
-                AllMoney = GameManager.instance.score + 500;
+                int AllMoney = GameManager.instance.score + 500;
                 PlayerPrefs.SetInt("score", AllMoney);
                 Singleton<ShopManager>.Instance.UpdateMoney();
                 //商城钱数
@@ -302,8 +299,7 @@ public class AdManagero : MonoBehaviour
    
     public void Test()
     {
-        int AllMoney = 0;
-        AllMoney = GameManager.instance.score + 500;
+        int AllMoney = GameManager.instance.score + 500;
         PlayerPrefs.SetInt("score", AllMoney);
         Singleton<ShopManager>.Instance.UpdateMoney();
         //商城钱数
