@@ -16,8 +16,7 @@ public class GameTools
     {
         long ticks = DateTime.Now.Ticks;
         DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        // A tick is 100 ns, so dividing by 10000 gives milliseconds.
-        return (ticks - dt.Ticks) / 10000;
+        return (ticks - dt.Ticks) / TimeSpan.TicksPerMillisecond;
     }
 
 
