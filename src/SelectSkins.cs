@@ -17,9 +17,9 @@ public class SelectSkins : MonoBehaviour
     //选择皮肤
     public void SetSkin() {
         // The current page index selects the skin, so skin must have at least five entries.
-        int lasterSkin= ScrollPanels.Instances.pageIndex;
+        int skinIndex= ScrollPanels.Instances.pageIndex;
         // Changes the shared material asset, so every renderer using it switches.
-        playerMat.mainTexture = skin[lasterSkin].texture;
+        playerMat.mainTexture = skin[skinIndex].texture;
     }
 
 }
